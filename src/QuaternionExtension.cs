@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public static class QuaternionExtension {
+
+    /// <summary>
+    /// Lerps each component as p*(1-t) + q*t. With shortWay, p is first negated when the dot
+    /// product is negative.
+    /// </summary>
+    public static Quaternion Lerp(Quaternion p, Quaternion q, float t, bool shortWay) {
+        if (shortWay) {
+            var dot = Quaternion.Dot(p, q);
+            // q and -q are the same rotation. Negating p makes the dot positive, so the blend
+            // follows the arc of at most 180 degrees. The recursive call sees a positive dot and
+            // does not recurse again.
+            if (dot < 0) {
+                return Lerp(ScalarMultiply(p, -1f), q, t, true);
+            }
+        }
+
+        Quaternion result = Quaternion.identity;
+        result.x = (p.x * (1 - t)) + (q.x * t);
+        result.y = (p.y * (1 - t)) + (q.y * t);
+        result.z = (p.z * (1 - t)) + (q.z * t);
+        result.w = (p.w * (1 - t)) + (q.w * t);
+        return result;
+    }
+
+    /// <summary>
+    /// Spherical interpolation that weights p by sin((1-t)θ) and q by sin(tθ), then divides by
+    /// sin(θ), where θ = acos(dot).
+    /// </summary>
+    public static Quaternion Slerp(Quaternion p, Quaternion q, float t, bool shortWay) {
+        float dot = Quaternion.Dot(p, q);
+        // Flipping p gives the shorter arc, for the same reason as in Lerp.
+        if (shortWay && dot < 0) {
+            return Slerp(ScalarMultiply(p, -1f), q, t, true);
+        }
+
+        var theta = Mathf.Acos(dot);
+
+        var first = ScalarMultiply(p, Mathf.Sin((1 - t) * theta));
+        var second = ScalarMultiply(q, Mathf.Sin(t * theta));
+        var third = 1f / Mathf.Sin(theta);
+        var result = ScalarMultiply(Add(first, second), third);
+        return result;
+    }
+
+    public static Quaternion ScalarMultiply(Quaternion input, float scalar) {
+        return new Quaternion(input.x * scalar, input.y * scalar, input.z * scalar, input.w * scalar);
+    }
+
+    public static Quaternion Add(Quaternion p, Quaternion q) {
+        return new Quaternion(p.x + q.x, p.y + q.y, p.z + q.z, p.w + q.w);
+    }
+}
