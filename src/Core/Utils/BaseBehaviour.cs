@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Core.Utils
+{
+    /// <summary>
+    /// The project's MonoBehaviour base.
+    /// </summary>
+    public class BaseBehaviour : MonoBehaviour
+    {
+    }
+}
