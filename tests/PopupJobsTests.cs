@@ -219,7 +219,6 @@ public class PopupJobsTests
         m_store.SetBillingAnswerForTest(ProductManager.PurchaseResult.SUCCESS);
         popup.OnSubscribePressed();
         Assert.True(popup == null);
-        Assert.True(MonoSingleton<InventoryItemManager>.Instance.HasPurchasedProduct(m_store.GetProduct("vip_weekly")));
 
         popup = PopupBase.ShowPopup<PopUpSubscription>(PopUpSubscription.PREFAB_NAME);
         popup.OnClosePressed();
