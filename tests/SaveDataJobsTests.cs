@@ -97,31 +97,33 @@ public class SaveDataJobsTests
         GameObject newBest = new GameObject("new best");
         Text[] texts = { new GameObject("distance").AddComponent<Text>(), new GameObject("shadow").AddComponent<Text>() };
 
-        EndDistance first = NewEndDistance(newBest, texts, out Animator animator);
-        first.Config(12.6f);
+        ConfigAndPlay(newBest, texts, 12.6f);
 
         Assert.Equal(12.6f, PlayerPrefs.GetFloat("distance_", 0));
         Assert.True(newBest.activeSelf);
         Assert.All(texts, text => Assert.Equal("13 m", text.text));
-        Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("DistanceAnim"));
-        Assert.True(first == null);
 
-        EndDistance second = NewEndDistance(newBest, texts, out animator);
-        second.Config(5f);
+        ConfigAndPlay(newBest, texts, 5f);
 
         Assert.Equal(12.6f, PlayerPrefs.GetFloat("distance_", 0));
         Assert.False(newBest.activeSelf);
         Assert.All(texts, text => Assert.Equal("5 m", text.text));
-        Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("DistanceAnim"));
-        Assert.True(second == null);
     }
 
-    static EndDistance NewEndDistance(GameObject newBest, Text[] texts, out Animator animator)
+    /// <summary>
+    /// Configures a new end-distance screen, which either way plays "DistanceAnim" and is then destroyed.
+    /// </summary>
+    static void ConfigAndPlay(GameObject newBest, Text[] texts, float distance)
     {
         GameObject background = new GameObject("background");
-        animator = background.AddComponent<Animator>();
+        Animator animator = background.AddComponent<Animator>();
         UIAnimator anim = background.AddComponent<UIAnimator>().Set("m_animator", animator);
-        return new GameObject("end distance").AddComponent<EndDistance>()
+        EndDistance screen = new GameObject("end distance").AddComponent<EndDistance>()
             .Set("m_newBest", newBest).Set("m_anim", anim).Set("m_distanceText", texts);
+
+        screen.Config(distance);
+
+        Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("DistanceAnim"));
+        Assert.True(screen == null);
     }
 }
