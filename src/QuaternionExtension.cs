@@ -27,13 +27,19 @@ public static class QuaternionExtension {
 
     /// <summary>
     /// Spherical interpolation that weights p by sin((1-t)θ) and q by sin(tθ), then divides by
-    /// sin(θ), where θ = acos(dot).
+    /// sin(θ), where θ = acos(dot). Rotations that are nearly equal are blended with Lerp.
     /// </summary>
     public static Quaternion Slerp(Quaternion p, Quaternion q, float t, bool shortWay) {
         float dot = Quaternion.Dot(p, q);
         // Flipping p gives the shorter arc, for the same reason as in Lerp.
         if (shortWay && dot < 0) {
             return Slerp(ScalarMultiply(p, -1f), q, t, true);
+        }
+
+        // For nearly equal rotations sin(θ) is about 0 and a dot just above 1 has no acos, so the
+        // plain blend is used there.
+        if (dot > 0.9995f) {
+            return Lerp(p, q, t, false);
         }
 
         var theta = Mathf.Acos(dot);

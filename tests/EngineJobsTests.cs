@@ -24,6 +24,7 @@ public class EngineJobsTests
         AssertQuaternion(0f, 0f, 0.25f, 0.75f, QuaternionExtension.Lerp(p, q, 0.25f, false));
         float half = (float)Math.Sqrt(0.5);
         AssertQuaternion(0f, 0f, half, half, QuaternionExtension.Slerp(p, q, 0.5f, false));
+        AssertQuaternion(0f, 0f, 0f, 1f, QuaternionExtension.Slerp(p, p, 0.5f, true));
     }
 
     [Fact]
