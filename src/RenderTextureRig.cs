@@ -25,6 +25,11 @@ public class RenderTextureRig : BaseBehaviour
 		// The object is placed 1000 units along the camera's forward axis so that it falls inside
 		// the view.
 		gameObject.transform.localPosition = new Vector3(0f, 0f, 1000f);
+		// The texture of an earlier Init is destroyed, so that its memory is not lost.
+		if (m_renderTexture != null)
+		{
+			Object.Destroy(m_renderTexture);
+		}
 		m_renderTexture = new RenderTexture(m_resWidth, m_resHeight, 24);
 		m_camera.targetTexture = m_renderTexture;
 	}
@@ -41,5 +46,13 @@ public class RenderTextureRig : BaseBehaviour
 		texture2D.Apply();
 		RenderTexture.active = m_currentRT;
 		return texture2D;
+	}
+
+	private void OnDestroy()
+	{
+		if (m_renderTexture != null)
+		{
+			Object.Destroy(m_renderTexture);
+		}
 	}
 }
