@@ -39,20 +39,19 @@ public class EndDistance : MonoBehaviour {
     public void Config(float distance) {
         bool newBest = false;
         float bestDistance = PlayerPrefs.GetFloat(DISTANCE_DATA, 0);
-        float currentDistance = distance;
 
         // Strictly greater, so equalling the stored best neither shows the message nor rewrites
         // the value; with no stored key the default 0 means any positive distance becomes the
         // first best.
-        if(currentDistance > bestDistance) {
+        if(distance > bestDistance) {
             newBest = true;
-            PlayerPrefs.SetFloat(DISTANCE_DATA, currentDistance);
+            PlayerPrefs.SetFloat(DISTANCE_DATA, distance);
         }
 
 		if (newBest) {
 			NewBest();
 			// "F0" rounds to whole metres, so 12.6 shows as "13 m".
-			foreach(Text currentText in m_distanceText) {currentText.text = currentDistance.ToString("F0") + " m";}
+			foreach(Text currentText in m_distanceText) {currentText.text = distance.ToString("F0") + " m";}
 		} else {
 			m_newBest.SetActive(false);
 			foreach(Text currentText in m_distanceText) {currentText.text = distance.ToString("F0") + " m";}
