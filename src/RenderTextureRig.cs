@@ -17,14 +17,14 @@ public class RenderTextureRig : BaseBehaviour
 
 	private RenderTexture m_renderTexture;
 
-	public void Init(GameObject gOb, int resWidth, int resHeight)
+	public void Init(GameObject prefab, int resWidth, int resHeight)
 	{
 		m_resWidth = resWidth;
 		m_resHeight = resHeight;
-		GameObject gameObject = Object.Instantiate(gOb, m_camera.transform);
+		GameObject instance = Object.Instantiate(prefab, m_camera.transform);
 		// The object is placed 1000 units along the camera's forward axis so that it falls inside
 		// the view.
-		gameObject.transform.localPosition = new Vector3(0f, 0f, 1000f);
+		instance.transform.localPosition = new Vector3(0f, 0f, 1000f);
 		// The texture of an earlier Init is destroyed, so that its memory is not lost.
 		if (m_renderTexture != null)
 		{
