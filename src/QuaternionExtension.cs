@@ -47,8 +47,7 @@ public static class QuaternionExtension {
         var first = ScalarMultiply(p, Mathf.Sin((1 - t) * theta));
         var second = ScalarMultiply(q, Mathf.Sin(t * theta));
         var third = 1f / Mathf.Sin(theta);
-        var result = ScalarMultiply(Add(first, second), third);
-        return result;
+        return ScalarMultiply(Add(first, second), third);
     }
 
     public static Quaternion ScalarMultiply(Quaternion input, float scalar) {
