@@ -39,8 +39,8 @@ public class SpecialOfferPopup : PopupBase
 #endif
 
         Dispatcher.SendEvent(
-            "special_offer_popup",
-            "product_id", specialOffer.productCode
+            Events.SPECIAL_OFFER_POPUP,
+            Params.PRODUCT_ID, specialOffer.productCode
         );
 
         m_specialOffer = specialOffer;
