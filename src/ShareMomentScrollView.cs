@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 /// <summary>
 /// Forwards only the end of a drag to the callback given in Init.
 /// </summary>
-public class ShareMomentScrollView : MonoBehaviour, IBeginDragHandler, IEventSystemHandler, IEndDragHandler
+public class ShareMomentScrollView : MonoBehaviour, IBeginDragHandler, IEndDragHandler
 {
 	private Action m_endDragCallback;
 
